@@ -1,0 +1,9 @@
+namespace TelsaRel.Entity {
+public class SearchItem {
+	
+		public int Id { get; set; }
+		public string Name { get; set; }
+	
+	}
+
+}
