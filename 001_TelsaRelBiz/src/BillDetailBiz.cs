@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TelsaRel.Common;
 using TelsaRel.Dao;
 using TelsaRel.Entity;
 namespace TelsaRel.Biz

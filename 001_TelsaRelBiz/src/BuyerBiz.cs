@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using TelsaRel.Common;
 using TelsaRel.Dao;
 using TelsaRel.Entity;
 namespace TelsaRel.Biz

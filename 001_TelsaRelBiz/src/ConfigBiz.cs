@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TelsaRel.Common;
 using TelsaRel.Dao;
 using TelsaRel.Entity;
 using System.IO;

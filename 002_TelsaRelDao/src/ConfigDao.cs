@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TelsaRel.Entity;
-using TelsaRel.Entity.Helper;
 
 namespace TelsaRel.Dao
 {

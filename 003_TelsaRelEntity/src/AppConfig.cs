@@ -4,7 +4,6 @@ using SQLite.Net;
 using System.IO;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Android.Provider;
 
 namespace TelsaRel.Entity
 {
@@ -25,7 +24,7 @@ namespace TelsaRel.Entity
 
 		public bool IsWorkOnLine;
 
-		public string CRM_url { get { return "http://203.0.113.10:29305/api"; } }
+		public string CRM_url { get { return Environment.GetEnvironmentVariable("CRM_URL") ?? "http://203.0.113.10:29305/api"; } }
 		public string Publish_url { get { 
 				if (AppUser != null)
 				{

@@ -6,7 +6,6 @@ using Android.App;
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
-using Java.Interop;
 using Java.Lang;
 using TelsaRel.Entity;
 using Object = Java.Lang.Object;

@@ -7,7 +7,6 @@ using Android.Widget;
 using TelsaRel.Entity;
 using System.Linq;
 using System.Reflection;
-using Java.Interop;
 using Java.Lang;
 using Object = Java.Lang.Object;
 
