@@ -17,11 +17,11 @@ namespace TelsaRel.Entity
         }
 
         /// <summary>
-        /// The personal folder of the app, as on Android.
+        /// The personal folder of the app, as on Android; off Android that is the user's home.
         /// </summary>
         public static string GetAppPath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            return Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
         }
 
         public static string GetAppDBPath()
