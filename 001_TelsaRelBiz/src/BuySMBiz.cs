@@ -35,9 +35,7 @@ namespace TelsaRel.Biz
 
         public List<BuySM> GetAll()
         {
-            // The second OrderBy replaces the first, so the result is ordered by Id only, not by
-            // Date then Id.
-            return dao.GetAll().OrderBy(b => b.Date).OrderBy(b => b.Id).ToList();
+            return dao.GetAll().OrderBy(b => b.Date).ThenBy(b => b.Id).ToList();
         }
         
         /// <summary>

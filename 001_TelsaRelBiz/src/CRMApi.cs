@@ -196,7 +196,7 @@ namespace TelsaRel.Biz
         {
             using (var client = new HttpClient())
             {
-                string uri = AppConfig.Instance.CRM_url + "//General//GetSetConfig//" + name+"//"+value;
+                string uri = AppConfig.Instance.CRM_url + "/General/GetSetConfig/" + name+"/"+value;
                 try
                 {
                     var response = client.GetStringAsync(uri).Result;

@@ -35,8 +35,7 @@ namespace TelsaRel.Biz
 
         public List<RecPay> GetAllRecPay()
         {
-            // The second OrderBy replaces the first, so the result is ordered by Id only.
-            return dao.GetAllRecPay().OrderBy(b => b.RPDate).OrderBy(b => b.Id).ToList();
+            return dao.GetAllRecPay().OrderBy(b => b.RPDate).ThenBy(b => b.Id).ToList();
         }
 
         public List<RecPay> GetAllRecPay(int kind)

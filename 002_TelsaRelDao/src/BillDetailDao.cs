@@ -54,9 +54,9 @@ namespace TelsaRel.Dao
         /// </summary>
         public List<BillDetail> GetAllBillDetailByDate(string fromDate, string toDate)
         {
-            return db.Table<BillDetail>().Where(t => t.AppCustomerCode == appCustomerCode &&
-               t.DBName.ToLower() == dbName.ToLower() && String.Compare(t.VchDate ,fromDate) >= 0
-               && String.Compare(t.VchDate, toDate) <= 0).ToList();
+            return db.Query<BillDetail>(@"select * from BillDetail
+                            where AppCustomerCode = ? and LOWER(DBName) = ? and VchDate >= ? and VchDate <= ?
+                            ", appCustomerCode, dbName.ToLower(), fromDate, toDate);
         }
 
     }

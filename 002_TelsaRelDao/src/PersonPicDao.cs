@@ -28,8 +28,8 @@ namespace TelsaRel.Dao
         public int GetMaxId()
         {
             // Looks at every PersonPic row, not only those of the current customer code and
-            // database.
-            return db.Table<PersonPic>().Max(p => p.Id);
+            // database. An empty table gives 0.
+            return db.Table<PersonPic>().Max(p => (int?)p.Id) ?? 0;
         }
 
         public PersonPic GetPersonPicByPersonRef(int personRef)

@@ -9,8 +9,7 @@ namespace TelsaRel.Dao
     {
         public List<RecChequePasNashode> GetAll()
         {
-            // The second OrderBy replaces the first, so the result is ordered by Code only.
-            return db.Table<RecChequePasNashode>().Where(t => t.AppCustomerCode == this.appCustomerCode && t.DBName.ToLower() == this.dbName.ToLower()).OrderBy(c => c.ChequeDate).OrderBy(c => c.Code).ToList();
+            return db.Table<RecChequePasNashode>().Where(t => t.AppCustomerCode == this.appCustomerCode && t.DBName.ToLower() == this.dbName.ToLower()).OrderBy(c => c.ChequeDate).ThenBy(c => c.Code).ToList();
         }
     }
 }

@@ -166,20 +166,18 @@ namespace TelsaRel.Entity
 
 			var tb = ds.Tables["Buyer"];
 
-			// One instance is reused for every row, and fields that are null in a row are not
-			// assigned, so they keep the value from the previous row.
+			// A new instance for every row, so a null field does not keep the previous row's value.
 			Buyer iRow  = new  Buyer();
             foreach (var row in tb.Rows)
 			{
 				try
 				{
+					iRow = new Buyer();
 					iRow.FillByDataRow((System.Data.DataRow)row);
                     db.Insert(iRow);
 				}
 				catch (Exception ex)
 				{
-                    // iRow may still hold the previous row's values when FillByDataRow failed
-                    // partway through.
                     errorList.Add("FillBuyer  Code= " + iRow.Code.ToString() + " " + iRow.Name + ": " + ex.Message);
 				}
 			}
@@ -200,6 +198,7 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new ChequeBookPasNashode();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
@@ -223,6 +222,7 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new DL();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
@@ -247,6 +247,7 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new gnrLookup();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
@@ -269,14 +270,13 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new gnrStuff();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
 				catch (Exception ex)
 				{
-					// This message carries the FillGnrLookup prefix even though the rows come from
-					// gnrStuff.
-					errorList.Add("FillGnrLookup    Id= " + iRow.Id.ToString() + " " + iRow.Title + ": " + ex.Message);
+					errorList.Add("FillgnrStuff    Id= " + iRow.Id.ToString() + " " + iRow.Title + ": " + ex.Message);
 				}
 			}
 
@@ -294,6 +294,7 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new Owner();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
@@ -317,6 +318,7 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new PayChequePasNashode();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
@@ -339,6 +341,7 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new RecChequePasNashode();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
@@ -362,6 +365,7 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new PersonPic();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
@@ -386,6 +390,7 @@ namespace TelsaRel.Entity
 			{
 				try
 				{
+					iRow = new Store();
 					iRow.FillByDataRow((System.Data.DataRow)row);
 					db.Insert(iRow);
 				}
