@@ -91,6 +91,8 @@ namespace RenmeRix.Tests
             SignInDemo();
             AppConfig.Instance.IsWorkOnLine = true;
             Crm.Data.Files.Remove("1001/Shop/T_Owner.json");
+            foreach (var table in new[] { "Buyer", "Owner", "RecPay", "BuySM" })
+                Db.Execute("delete from " + table + " where AppCustomerCode = ?", 1001);
             new OwnerBiz().Insert(new Owner { AppCustomerCode = 1001, DBName = "Shop", Id = 77, Name = "Online", IsModified = 1 });
             try
             {
@@ -101,7 +103,6 @@ namespace RenmeRix.Tests
             finally
             {
                 AppConfig.Instance.IsWorkOnLine = false;
-                Db.Execute("delete from Owner where AppCustomerCode = ? and Id = ?", 1001, 77);
             }
         }
 
