@@ -19,7 +19,7 @@ namespace SQLite.Net
             : base(databasePath)
         {
             var users = AppDomain.CurrentDomain.GetAssemblies()
-                .Where(a => a.GetReferencedAssemblies().Any(n => n.Name == typeof(SQLiteConnection).Assembly.GetName().Name));
+                .Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(n => n.Name == typeof(SQLiteConnection).Assembly.GetName().Name));
             foreach (var type in users.SelectMany(a => a.GetTypes()))
             {
                 var props = type.GetProperties();
