@@ -86,10 +86,13 @@ namespace Android.Views
             return view;
         }
 
+        Type _resource;
+
         FieldInfo[] ResourceFields(string kind)
         {
-            var type = _app.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null);
-            return type.GetNestedType(kind).GetFields();
+            // The app's Resource class is looked up once, not for every view of every row.
+            _resource ??= _app.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null);
+            return _resource.GetNestedType(kind).GetFields();
         }
 
         string ResourceName(string kind, int value)
