@@ -86,6 +86,8 @@ namespace RenmeRix.Tests
             Assert.Equal(new byte[] { 2 }, biz.GetPersonPicById(2).Pic);
             Assert.Equal(2, biz.GetAllPersonPic().Count);
 
+            // Another customer's picture of the same person ref is not this customer's.
+            Db.Insert(new PersonPic { AppCustomerCode = 705, DBName = "Shop", Id = 9, PersonRef = 40, Pic = new byte[] { 9 } });
             new BuyerBiz().Insert(new Buyer { AppCustomerCode = 704, DBName = "Shop", Id = 1, DLRef = 50, PersonRef = 40 });
             new OwnerBiz().Insert(new Owner { AppCustomerCode = 704, DBName = "Shop", Id = 1, DLRef = 51, PersonRef = 41 });
             Assert.Equal(1, biz.GetPersonPicByDL(1, 50).Id);

@@ -111,7 +111,7 @@ namespace TelsaRel.Dao
             // Clears the modified and new flags for every buyer in the current customer code and
             // database, which empties the GetAllModified list.
             string updclear = @"UPDATE Buyer SET IsModified = 0 , IsNewRecord = 0
-                            WHERE AppCustomerCode = ? AND DBName = ? ;";
+                            WHERE AppCustomerCode = ? AND lower(DBName) = lower(?) ;";
 
             db.Execute(updclear, appCustomerCode, dbName);
 

@@ -29,7 +29,7 @@ namespace TelsaRel.Dao
         public void SetAllClear()
         {
             string sql = @"UPDATE DL SET IsModified = 0 , IsNewRecord = 0
-                            WHERE AppCustomerCode = ? AND DBName = ? ;";
+                            WHERE AppCustomerCode = ? AND lower(DBName) = lower(?) ;";
             db.Execute(sql, this.appCustomerCode, this.dbName);
         }
     }

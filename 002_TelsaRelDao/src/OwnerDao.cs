@@ -85,7 +85,7 @@ namespace TelsaRel.Dao
         {
             // Resets both change flags for all owners in the current customer code and database.
             string updclear = @"UPDATE Owner SET IsModified = 0 , IsNewRecord = 0
-                            WHERE AppCustomerCode = ? AND DBName = ? ;";
+                            WHERE AppCustomerCode = ? AND lower(DBName) = lower(?) ;";
 
             db.Execute(updclear, appCustomerCode, dbName);
 

@@ -35,11 +35,12 @@ namespace TelsaRel.Dao
         public PersonPic GetPersonPicByPersonRef(int personRef)
         {
             // Returns null both when no picture exists and when SingleOrDefault throws, including
-            // when several pictures share the same PersonRef.
+            // when several pictures of this customer code and database share the same PersonRef.
             try
             {
                 return db.Table<PersonPic>()
-                    .SingleOrDefault(b => b.PersonRef == personRef);
+                    .SingleOrDefault(b => b.AppCustomerCode == appCustomerCode
+                    && b.DBName.ToLower() == dbName.ToLower() && b.PersonRef == personRef);
             }
             catch (Exception)
             {
