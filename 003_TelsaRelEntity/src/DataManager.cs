@@ -158,15 +158,16 @@ namespace TelsaRel.Entity
                 db.Table<BuySM>().Delete(t => t.AppCustomerCode == appCustomerCode && t.DBName.ToUpper() == dbName.ToUpper());
 
                 // All fifteen deletes commit together. Any failure rolls back every one and the
-                // exception is not passed on.
+                // exception is passed on to the caller.
                 db.Commit();
             }
             catch (Exception)
             {
                 db.Rollback();
+                throw;
             }
 
-            // Runs after either outcome, so the create statements run again even after a rollback.
+            // Runs once the deletes have committed.
             CreateTables();
         }
     }

@@ -59,9 +59,9 @@ namespace TelsaRel.Entity
 				var uri = _publishUrl + @"/Bills/" + _appCustomerCode.ToString() + @"/" + _dbName   + @"/" + dlGroupRef.ToString();
 				try
 				{
-					// .Result blocks the current thread until the response arrives; any failure
-					// inside it surfaces here as an exception.
-					getList = JsonConvert.DeserializeObject<List<Bill>>(httpClient.GetStringAsync(uri).Result);
+					// The download is awaited, so the calling thread is free meanwhile; any failure
+					// surfaces here as its own exception.
+					getList = JsonConvert.DeserializeObject<List<Bill>>(await httpClient.GetStringAsync(uri));
 				}
 				catch (Exception ex)
 				{
@@ -98,7 +98,7 @@ namespace TelsaRel.Entity
 				var uri = _publishUrl + @"/BillDetails/" + _appCustomerCode.ToString() + @"/" + _dbName;
 				try
 				{
-					getList = JsonConvert.DeserializeObject<List<BillDetail>>(httpClient.GetStringAsync(uri).Result);
+					getList = JsonConvert.DeserializeObject<List<BillDetail>>(await httpClient.GetStringAsync(uri));
 				}
 				catch (Exception ex)
 				{
@@ -135,7 +135,7 @@ namespace TelsaRel.Entity
 				var uri = _publishUrl + @"/BillDetails/" + _appCustomerCode.ToString() + @"/" + _dbName + @"/" + dlGroupRef.ToString();
 				try
 				{
-					getList = JsonConvert.DeserializeObject<List<BillDetail>>(httpClient.GetStringAsync(uri).Result);
+					getList = JsonConvert.DeserializeObject<List<BillDetail>>(await httpClient.GetStringAsync(uri));
 				}
 				catch (Exception ex)
 				{
