@@ -42,5 +42,11 @@ namespace Android.App
         {
             return ContentView?.FindViewById<T>(id);
         }
+
+        /// <summary>There is no UI thread here: the action runs at once on the calling thread.</summary>
+        public void RunOnUiThread(System.Action action)
+        {
+            action();
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Android.App;
+using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using TelsaRel.Entity;
@@ -14,6 +16,7 @@ namespace RenmeRix.Adapters
     {
         private Activity _context;
         private List<MainMenuEntity> _list;
+        private Dictionary<string, Bitmap> _bitmaps = new Dictionary<string, Bitmap>();
 
         public MainMenuEntityAdapter(Activity context, List<MainMenuEntity> list)
         {
@@ -51,10 +54,18 @@ namespace RenmeRix.Adapters
                 ImageView img = view.FindViewById<ImageView>(Resource.Id.imageViewPic);
                 if (!string.IsNullOrEmpty(entity.ImageLink))
                 {
-                    // The bitmap is fetched from the link on every GetView call, including for
-                    // recycled rows, with no caching here.
-                    var bitmap = Common.GetImageBitmapFromUrl(entity.ImageLink);
-                    img.SetImageBitmap(bitmap);
+                    // The bitmap is fetched once per link, off the UI thread; the rows redraw on the
+                    // UI thread when it is in.
+                    if (_bitmaps.TryGetValue(entity.ImageLink, out var bitmap))
+                        img.SetImageBitmap(bitmap);
+                    else
+                    {
+                        var link = entity.ImageLink;
+                        _bitmaps[link] = null;
+                        Task.Run(() => Common.GetImageBitmapFromUrl(link)).ContinueWith(t =>
+                            _context.RunOnUiThread(() => { _bitmaps[link] = t.Result; NotifyDataSetChanged(); }),
+                            TaskContinuationOptions.OnlyOnRanToCompletion);
+                    }
                 }
                 else
                 {

@@ -82,11 +82,13 @@ namespace RenmeRix.Adapters
         }
 
         /// <summary>
-        /// Filters owners by name and swaps the adapter's matchList directly.
+        /// Filters owners by name off the UI thread; the adapter's matchList is swapped when the
+        /// results are published.
         /// </summary>
         private class SuggestionsFilter : Filter
         {
             private readonly OwnerAdapter _adapter;
+            private volatile List<Owner> _matches;
 
             public SuggestionsFilter(OwnerAdapter adapter)
             {
@@ -97,7 +99,7 @@ namespace RenmeRix.Adapters
             {
                 var returnObj = new Filter.FilterResults();
                 // Empty or null text restores the full list instead of filtering.
-                if (!string.IsNullOrEmpty(constraint.ToString()))
+                if (!string.IsNullOrEmpty(constraint?.ToString()))
                 {
                     var searchFor = constraint.ToString();
                     var results = new List<Owner>();
@@ -111,8 +113,8 @@ namespace RenmeRix.Adapters
                         results.Add(e);
                     }
 
-                    // matchList is replaced from the filtering call itself, not in PublishResults.
-                    _adapter.matchList = results.ToList();
+                    // matchList is replaced in PublishResults, on the UI thread.
+                    _matches = results.ToList();
 
                     var ObjectResults = new Object[results.Count];
                     for (int i = 0; i < results.Count; i++)
@@ -126,17 +128,18 @@ namespace RenmeRix.Adapters
                 }
                 else
                 {
-                    _adapter.ResetSearch();
+                    _matches = _adapter.allList;
                 }
                 return returnObj;
             }
 
 
             /// <summary>
-            /// Only redraws; the results argument is not read because matchList was already set.
+            /// Shows the latest matches and redraws; the results argument is not read.
             /// </summary>
             protected override void PublishResults(ICharSequence constraint, FilterResults results)
             {
+                _adapter.matchList = _matches;
                 _adapter.NotifyDataSetChanged();
             }
 

@@ -76,6 +76,7 @@ namespace RenmeRix.Adapters
         private class SuggestionsFilter : Filter
         {
             private readonly SearchItemAdapter _adapter;
+            private volatile List<SearchItem> _matches;
 
             public SuggestionsFilter(SearchItemAdapter adapter)
             {
@@ -90,7 +91,7 @@ namespace RenmeRix.Adapters
             {
                 var returnObj = new Filter.FilterResults();
                 // Null or empty text is treated as no filter.
-                if (!string.IsNullOrEmpty(constraint.ToString()))
+                if (!string.IsNullOrEmpty(constraint?.ToString()))
                 {
                     var searchFor = constraint.ToString();
                     var results = new List<SearchItem>();
@@ -103,9 +104,8 @@ namespace RenmeRix.Adapters
                         results.Add(e);
                     }
 
-                    // The shown list is replaced here rather than in PublishResults, so the change
-                    // happens as soon as filtering runs.
-                    _adapter.matchList = results.ToList();
+                    // The shown list is replaced in PublishResults, on the UI thread.
+                    _matches = results.ToList();
 
                     var ObjectResults = new Object[results.Count];
                     for (int i = 0; i < results.Count; i++)
@@ -119,17 +119,18 @@ namespace RenmeRix.Adapters
                 }
                 else
                 {
-                    _adapter.ResetSearch();
+                    _matches = _adapter.allList;
                 }
                 return returnObj;
             }
 
 
             /// <summary>
-            /// Results are ignored; the view just redraws from matchList.
+            /// Results are ignored; the latest matches are shown and the view redraws.
             /// </summary>
             protected override void PublishResults(ICharSequence constraint, FilterResults results)
             {
+                _adapter.matchList = _matches;
                 _adapter.NotifyDataSetChanged();
             }
 
