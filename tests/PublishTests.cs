@@ -65,6 +65,11 @@ namespace RenmeRix.Tests
             Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
             Assert.Equal(1, calls);
             Assert.Equal("[2]", File.ReadAllText(Path.Combine(folder, "Second.json")));
+
+            // A file that fails to download does not report the transfer as done.
+            var failed = new ManualResetEventSlim();
+            new OnlineTransfer(new List<string> { "Buyer.json", "Missing.json" }, () => { failed.Set(); return true; }, null).ReceiveAsync(folder);
+            Assert.False(failed.Wait(TimeSpan.FromSeconds(3)));
         }
 
         [Fact]

@@ -116,9 +116,7 @@ namespace TelsaRel.Biz
                 try
                 {
                     var content = new StringContent(JsonConvert.SerializeObject(pacList), Encoding.UTF8, "application/json");
-                    // Blocks on .Result inside an async method, so the awaiter only resumes once
-                    // the PUT has finished.
-                    var result = client.PutAsync(uri, content).Result;
+                    var result = await client.PutAsync(uri, content);
                 }
                 catch
                 {
@@ -190,9 +188,9 @@ namespace TelsaRel.Biz
 
         /// <summary>
         /// The name and value are placed into the path as given, with no URL escaping, so a value
-        /// holding '/' or '?' changes the route.
+        /// holding '/' or '?' changes the route. Gives false when the value was not stored.
         /// </summary>
-        public static void SetConfig(string name, string value)
+        public static bool SetConfig(string name, string value)
         {
             using (var client = new HttpClient())
             {
@@ -200,9 +198,11 @@ namespace TelsaRel.Biz
                 try
                 {
                     var response = client.GetStringAsync(uri).Result;
+                    return true;
                 }
                 catch (Exception e)
                 {
+                    return false;
                 }
             }
         }

@@ -25,6 +25,7 @@ namespace TelsaRel.Biz
         List<string> _fileNameList;
         Func<bool> _doDownloadCompleted;
         int _downloadCounter;
+        bool _downloadFailed;
 
         public OnlineTransfer(List<string> fileNameList, Func<bool> doDownloadCompleted, ProgressBar progressBar)
         {
@@ -57,8 +58,8 @@ namespace TelsaRel.Biz
         }
 
         /// <summary>
-        /// Starts the upload and returns at once. Completion and errors are not observed, and the
-        /// file must stay in place until the upload ends.
+        /// Starts the upload and returns at once. Errors are not observed, and the file must stay
+        /// in place until the upload ends; the client is released when it does.
         /// </summary>
         public void Send(string fileName)
         {
@@ -67,6 +68,7 @@ namespace TelsaRel.Biz
 
             WebClient wc = new WebClient();
             wc.UploadProgressChanged += WebClient_UploadProgressChanged;
+            wc.UploadFileCompleted += (sender, e) => wc.Dispose();
             wc.Credentials = new NetworkCredential(_uName, _pCode);
             // Only the file name is kept, so local folders never reach the server. For example,
             // /data/x/T_RecPay.json with user 12 and DB "db1" goes to <url>/12/db1/T_RecPay.json.
@@ -98,6 +100,8 @@ namespace TelsaRel.Biz
         public void ReceiveAsync(string receivePath)
         {
             Common.Log("OnlineTransfer ReceiveAsync start ...");
+            _downloadCounter = 0;
+            _downloadFailed = false;
 
             foreach (string _fileName in _fileNameList)
             {
@@ -117,15 +121,20 @@ namespace TelsaRel.Biz
         }
 
         /// <summary>
-        /// The callback fires only when the completed count equals the list size. The counter is
-        /// never reset, so calling ReceiveAsync again never reaches the count again. Failed
-        /// downloads also count as completed.
+        /// The callback fires only when the completed count equals the list size and no download
+        /// failed; a failure is logged, and ReceiveAsync may be called again.
         /// </summary>
         private void WebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            ((WebClient)sender).Dispose();
             _downloadCounter++;
+            if (e.Error != null)
+            {
+                _downloadFailed = true;
+                Common.Log("OnlineTransfer download failed : " + e.Error.Message);
+            }
 
-            if (_fileNameList != null && _downloadCounter == _fileNameList.Count)
+            if (_fileNameList != null && _downloadCounter == _fileNameList.Count && !_downloadFailed)
             {
                 _doDownloadCompleted?.Invoke();                 
             }
@@ -139,7 +148,7 @@ namespace TelsaRel.Biz
         {
             foreach (string _fileName in _fileNameList)
             {
-                WebClient wc = new WebClient();
+                using WebClient wc = new WebClient();
                 wc.DownloadProgressChanged += WebClient_DownloadProgressChanged;
                 wc.Credentials = new NetworkCredential(_uName, _pCode);
 

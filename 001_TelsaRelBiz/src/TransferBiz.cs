@@ -107,12 +107,11 @@ namespace TelsaRel.Biz
             if (File.Exists(fileName))
             {
                 string json = File.ReadAllText(fileName);
-                // The "][" replacement joins arrays written back to back into one list. It would
-                // also change any string value that contains "][".
-                json = json.Replace("][", ",");     //چندتا آرایه مجزا داخل یک فایل
-                // Empty file content deserializes to null, which is why callers null-check the
-                // result.
-                ret = JsonConvert.DeserializeObject<List<RecPay>>(json);
+                // Arrays written back to back are read one after another into one list, leaving
+                // the text inside the records as it is. Empty file content gives an empty list.
+                using (var reader = new JsonTextReader(new StringReader(json)) { SupportMultipleContent = true })     //چندتا آرایه مجزا داخل یک فایل
+                    while (reader.Read())
+                        ret.AddRange(JsonSerializer.CreateDefault().Deserialize<List<RecPay>>(reader));
             }
 
             return ret;
@@ -123,8 +122,7 @@ namespace TelsaRel.Biz
             List<RecPay> ret = GetSavedRecPay(fileName);
             ret.RemoveAll(t => t.Id == id);
 
-            // Rewrites the whole file without the given id and uploads it when online. Throws if
-            // the file content deserialized to null.
+            // Rewrites the whole file without the given id and uploads it when online.
             CreateJSONFile(ret, fileName, false);
         }
         public void CreateModified_RecPay(List<string> errorList)
@@ -132,17 +130,18 @@ namespace TelsaRel.Biz
             string fileName = GetRecPayFileName();
 
             RecPayBiz biz = new RecPayBiz();
-            // Earlier exports are merged in, so the file always holds the latest copy of every
-            // record not yet sent.
-            List<RecPay> ret = GetSavedRecPay(fileName);
-            if (ret == null)
-                ret = new List<RecPay>();
 
             List<RecPay> list = biz.GetAllModified();
             if (list != null && list.Count > 0)
             {
                 try
                 {
+                    // Earlier exports are merged in, so the file always holds the latest copy of
+                    // every record not yet sent; a file that fails to parse is reported below.
+                    List<RecPay> ret = GetSavedRecPay(fileName);
+                    if (ret == null)
+                        ret = new List<RecPay>();
+
                     // remove all of same id
                     foreach (RecPay item in list)
                         ret.RemoveAll(t => t.Id == item.Id);
@@ -177,8 +176,9 @@ namespace TelsaRel.Biz
             {
                 string json = File.ReadAllText(fileName);
                 // Merges appended arrays, as in GetSavedRecPay.
-                json = json.Replace("][", ",");     //چندتا آرایه مجزا داخل یک فایل
-                ret = JsonConvert.DeserializeObject<List<BuySM>>(json);
+                using (var reader = new JsonTextReader(new StringReader(json)) { SupportMultipleContent = true })     //چندتا آرایه مجزا داخل یک فایل
+                    while (reader.Read())
+                        ret.AddRange(JsonSerializer.CreateDefault().Deserialize<List<BuySM>>(reader));
             }
 
             return ret;
@@ -196,16 +196,17 @@ namespace TelsaRel.Biz
             string fileName = GetBuySMFileName();
 
             BuySMBiz biz = new BuySMBiz();
-            // Merges with earlier exports so that each id stays unique in the file.
-            List<BuySM> ret = GetSavedBuySM(fileName);
-            if (ret == null)
-                ret = new List<BuySM>();
 
             List<BuySM> list = biz.GetAllModified();
             if (list != null && list.Count > 0)
             {
                 try
                 {
+                    // Merges with earlier exports so that each id stays unique in the file.
+                    List<BuySM> ret = GetSavedBuySM(fileName);
+                    if (ret == null)
+                        ret = new List<BuySM>();
+
                     // remove all of same id
                     foreach (BuySM item in list)
                         ret.RemoveAll(t => t.Id == item.Id);
